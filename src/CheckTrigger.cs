@@ -34,5 +34,6 @@ public class CheckTrigger : MonoBehaviour {
     }
 
     void PlaySparkSound () {
+        Instantiate (this.SparkEffect, transform.position, Quaternion.identity);
     }
 }

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ChainLink : MonoBehaviour {
+    public static bool isLevelFail;
+}
