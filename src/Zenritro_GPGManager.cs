@@ -115,14 +115,14 @@ public class Zenritro_GPGManager : MonoBehaviour
 		// the same index in allAchievements; reaching level 15 when
 		// unlockAchievementsInThisLevel[2] is 15 unlocks allAchievements[2]. Only the first
 		// matching slot counts, and -1 means this level unlocks nothing.
-		int tempvalue=  Array.IndexOf(mee.unlockAchievementsInThisLevel, currentLevel);
-		if(tempvalue!=-1){
+		int achievementIndex=  Array.IndexOf(mee.unlockAchievementsInThisLevel, currentLevel);
+		if(achievementIndex!=-1){
 			if(Social.localUser.authenticated){
 				// Progress 100 marks the achievement fully unlocked.
-				Social.ReportProgress(allAchievements[tempvalue],100, success => { Zenritro_Utils2018.jarToast("Acheivement Unlocked=" +success+ " id=" +allAchievements[tempvalue], true, false);});
+				Social.ReportProgress(allAchievements[achievementIndex],100, success => { Zenritro_Utils2018.jarToast("Acheivement Unlocked=" +success+ " id=" +allAchievements[achievementIndex], true, false);});
 			}
 			else{
-				Zenritro_Utils2018.jarToast("Google Play Not signed in Ach=" +tempvalue, true, false);
+				Zenritro_Utils2018.jarToast("Google Play Not signed in Ach=" +achievementIndex, true, false);
 			}
 		}
 		}
