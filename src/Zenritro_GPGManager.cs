@@ -137,12 +137,12 @@ public class Zenritro_GPGManager : MonoBehaviour
 		Social.ReportProgress(allAchievements[achNo],100, success => { Zenritro_Utils2018.jarToast("Acheivement Unlocked=" +success+ " id=" +allAchievements[achNo], true, false);});
 	}
 
-	public static void submitScoreToLeaderBoard(int scoree){
+	public static void submitScoreToLeaderBoard(int score){
 		if(Social.localUser.authenticated){
-			Social.ReportScore(scoree,"YOUR_LEADERBOARD_ID", 	success => { Zenritro_Utils2018.jarToast("Google Play Leader Score submitted=" +scoree, true, false);});
+			Social.ReportScore(score,"YOUR_LEADERBOARD_ID", 	success => { Zenritro_Utils2018.jarToast("Google Play Leader Score submitted=" +score, true, false);});
 		}
 		else{
-			Zenritro_Utils2018.jarToast("Google Play Not signed in Ach=" +scoree, true, false);
+			Zenritro_Utils2018.jarToast("Google Play Not signed in Ach=" +score, true, false);
 		}
 		
 		
